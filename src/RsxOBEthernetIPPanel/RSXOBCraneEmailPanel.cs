@@ -333,14 +333,14 @@ namespace RsxOBEthernetIPPanel
 
         private void UpdateConfigureState()
         {
-            // The configure group is enabled only while chkEnableEmail is unchecked.
+            // The configure group is enabled only while chkEnableEmail is checked.
             if (this.chkEnableEmail.Checked)
             {
-                this.gbConfigure.Enabled = false;
+                this.gbConfigure.Enabled = true;
             }
             else
             {
-                this.gbConfigure.Enabled = true;
+                this.gbConfigure.Enabled = false;
             }
         }
 
