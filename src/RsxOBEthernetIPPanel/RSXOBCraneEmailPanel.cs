@@ -50,6 +50,12 @@ namespace RsxOBEthernetIPPanel
         private object enableWebEmail = new object();
 
         /// <summary>
+        /// Set while a notification is shown in the check boxes, so that their handlers write
+        /// nothing back.
+        /// </summary>
+        private bool applyingNotification;
+
+        /// <summary>
         /// Required designer variable.
         /// </summary>
         private IContainer components;
@@ -313,21 +319,25 @@ namespace RsxOBEthernetIPPanel
             if (objectId == this.enableWebEmail)
             {
                 // Convert.ToInt32 throws on a value it cannot convert. Setting Checked raises
-                // CheckedChanged when the state differs, so these assignments also reach the
-                // write-back handlers.
+                // CheckedChanged when the state differs; the write-back handlers skip it while
+                // applyingNotification is set.
                 BitVector32 enableValue = new BitVector32(Convert.ToInt32(newValue));
+                this.applyingNotification = true;
                 this.chkEnableWeb.Checked = enableValue[ENABLE_WEB_MASK];
                 this.chkEnableEmail.Checked = enableValue[ENABLE_EMAIL_MASK];
+                this.applyingNotification = false;
                 // Runs after both boxes hold the new state.
                 this.UpdateConfigureState();
             }
             else if (objectId == this.emailSetting)
             {
                 BitVector32 enableValue = new BitVector32(Convert.ToInt32(newValue));
+                this.applyingNotification = true;
                 this.chkFault.Checked = enableValue[FAULT_MASK];
                 this.chkWarning.Checked = enableValue[WARNING_MASK];
                 this.chkEvent.Checked = enableValue[EVENT_MASK];
                 this.chkCard.Checked = enableValue[CARD_MASK];
+                this.applyingNotification = false;
             }
         }
 
@@ -346,6 +356,11 @@ namespace RsxOBEthernetIPPanel
 
         private void enableWebEmail_CheckedChanged(object sender, EventArgs e)
         {
+            if (this.applyingNotification)
+            {
+                return;
+            }
+
             // Rebuilt from both boxes on every change, so the full word is sent and bits above 1
             // are always zero. Example: web on, e-mail off gives 1.
             BitVector32 enableValue = new BitVector32();
@@ -357,6 +372,11 @@ namespace RsxOBEthernetIPPanel
 
         private void emailSetting_CheckedChanged(object sender, EventArgs e)
         {
+            if (this.applyingNotification)
+            {
+                return;
+            }
+
             // Rebuilt from all four boxes; other bits are sent as zero. Example: warning and event
             // checked give 0b0110 = 6.
             BitVector32 enableValue = new BitVector32();
